@@ -47,19 +47,17 @@ namespace MicroFocus.COBOL.Program
 
   public class RunUnitThread { }
 
-  /// <summary>A view on part of a byte array.</summary>
+  /// <summary>A view on part of a byte array; its callers keep to the length they give.</summary>
   public class Reference
   {
     public Reference(byte[] bytes, int index, int length)
     {
       Bytes = bytes;
       Index = index;
-      Length = length;
     }
 
     public byte[] Bytes { get; }
     public int Index { get; }
-    public int Length { get; }
   }
 
   public static class Control
