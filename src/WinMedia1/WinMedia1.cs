@@ -121,9 +121,9 @@ public  class Main
   [global::System.STAThread()]
   public  static  void  Run()
   {
-    global::WinMedia1.Form1 form1 = new global::WinMedia1.Form1();
-    // Visual styles must be enabled before a message loop starts; Run blocks until form1 closes.
+    // Visual styles must be enabled before any control is created; Run blocks until form1 closes.
     System.Windows.Forms.Application.EnableVisualStyles();
+    global::WinMedia1.Form1 form1 = new global::WinMedia1.Form1();
     System.Windows.Forms.Application.Run(form1);
   }
   #endregion ProcedureDivision
