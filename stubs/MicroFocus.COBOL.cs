@@ -62,15 +62,13 @@ namespace MicroFocus.COBOL.Program
 
   public static class Control
   {
-    [ThreadStatic] private static RunUnitThread current;
-
-    /// <summary>Returns the calling thread's run unit, made on its first call.</summary>
+    /// <summary>Returns the run unit that the program's matching ProgramExit is handed.</summary>
     public static RunUnitThread ProgramEnter(object program)
     {
-      return current ?? (current = new RunUnitThread());
+      return new RunUnitThread();
     }
 
-    /// <summary>Pairs ProgramEnter; the run unit stays with its thread, so nothing is released.</summary>
+    /// <summary>Pairs ProgramEnter; the run unit holds nothing, so nothing is released.</summary>
     public static void ProgramExit(RunUnitThread thread) { }
 
     /// <summary>Creates a new instance of the class that the handle names.</summary>
