@@ -5,9 +5,9 @@ using MicroFocus.COBOL.Program;
 
 // Class declaration for Program BATSMBCR
 
-[MicroFocus.COBOL.Info.CALLABLE]
-[MicroFocus.COBOL.Info.CHARSET("ASCII")]
-[MicroFocus.COBOL.Info.SETTINGS(0, 2052, 0)]
+[MicroFocus.COBOL.Info.Callable]
+[MicroFocus.COBOL.Info.Charset("ASCII")]
+[MicroFocus.COBOL.Info.Settings(0, 2052, 0)]
 public class BATSMBCR : MicroFocus.COBOL.Program.IObjectControl
 {
   internal Int32 returnCode;

@@ -5,9 +5,9 @@ using MicroFocus.COBOL.Program;
 
 // Class declaration for Program WINMEDIABATSMIL
 
-[MicroFocus.COBOL.Info.CALLABLE]
-[MicroFocus.COBOL.Info.CHARSET("ASCII")]
-[MicroFocus.COBOL.Info.SETTINGS(0, 2052, 0)]
+[MicroFocus.COBOL.Info.Callable]
+[MicroFocus.COBOL.Info.Charset("ASCII")]
+[MicroFocus.COBOL.Info.Settings(0, 2052, 0)]
 public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
 {
   private UInt16 workField1;

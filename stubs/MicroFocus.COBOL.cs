@@ -16,24 +16,12 @@ namespace MicroFocus.COBOL.Info
     public string Name { get; }
   }
 
-  public class CHARSET : CharsetAttribute
-  {
-    public CHARSET(string name) : base(name) { }
-  }
-
   public class SettingsAttribute : Attribute
   {
     public SettingsAttribute(ReleaseCompilation compilation, int value1, int value2) { }
   }
 
-  public class SETTINGS : SettingsAttribute
-  {
-    public SETTINGS(ReleaseCompilation compilation, int value1, int value2) : base(compilation, value1, value2) { }
-  }
-
   public class CallableAttribute : Attribute { }
-
-  public class CALLABLE : CallableAttribute { }
 }
 
 namespace MicroFocus.COBOL.Program

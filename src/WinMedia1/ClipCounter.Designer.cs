@@ -8,8 +8,8 @@ namespace WinMedia1
 {
         // Object data and resource classes, Program: WinMedia1.ClipCounter
 
-        [MicroFocus.COBOL.Info.CHARSET("ASCII")]
-        [MicroFocus.COBOL.Info.SETTINGS(0, 4, 0)]
+        [MicroFocus.COBOL.Info.Charset("ASCII")]
+        [MicroFocus.COBOL.Info.Settings(0, 4, 0)]
         public class ClipCounter : System.Windows.Forms.Form, MicroFocus.COBOL.Program.IObjectControl
         {
           [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
