@@ -28,7 +28,7 @@ public class BATSMBCR : MicroFocus.COBOL.Program.IObjectControl
     MicroFocus.COBOL.FileHandler.MFFH MFFH_1;
     // The handler object is loaded on the first call only and cached in this field, so later calls
     // reuse the same instance.
-    if ((object)_MF_CIPTR_1 == null) { _MF_CIPTR_1 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+    if (_MF_CIPTR_1 == null) { _MF_CIPTR_1 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
     MFFH_1 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_1;
     // The 2-byte parameter sits at offset 68 inside the 216-byte block that starts at 960. The
     // first byte is fixed and the second carries the caller's value, truncated to a byte.
@@ -46,7 +46,7 @@ public class BATSMBCR : MicroFocus.COBOL.Program.IObjectControl
   private void callFileHandler2(Int32 _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
   {
     MicroFocus.COBOL.FileHandler.MFFH MFFH_2;
-    if ((object)_MF_CIPTR_2 == null) { _MF_CIPTR_2 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+    if (_MF_CIPTR_2 == null) { _MF_CIPTR_2 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
     MFFH_2 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_2;
     // This block starts at 1176, right after the first one (960 + 216 = 1176). It ends at 1176 +
     // 216 = 1392, the full size of the array.
@@ -71,7 +71,7 @@ public class BATSMBCR : MicroFocus.COBOL.Program.IObjectControl
         MicroFocus.COBOL.FileHandler.MFFH MFFH_3;
         // Cancel keeps its own cached handler fields, separate from the ones the regular calls
         // use, so it may load a new instance.
-        if ((object)_MF_CIPTR_3 == null) { _MF_CIPTR_3 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+        if (_MF_CIPTR_3 == null) { _MF_CIPTR_3 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
         MFFH_3 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_3;
         _MF_WSBLOCK[960 + 68 + 0] = 0xfa;
         _MF_WSBLOCK[960 + 68 + 1] = 128;
@@ -81,7 +81,7 @@ public class BATSMBCR : MicroFocus.COBOL.Program.IObjectControl
       if (128 > _MF_WSBLOCK[1176 + 7])
       {
         MicroFocus.COBOL.FileHandler.MFFH MFFH_4;
-        if ((object)_MF_CIPTR_4 == null) { _MF_CIPTR_4 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+        if (_MF_CIPTR_4 == null) { _MF_CIPTR_4 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
         MFFH_4 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_4;
         _MF_WSBLOCK[1176 + 68 + 0] = 0xfa;
         _MF_WSBLOCK[1176 + 68 + 1] = 128;

@@ -39,7 +39,7 @@ public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
   {
     MicroFocus.COBOL.FileHandler.MFFH MFFH_1;
     // Loaded once on first use and reused. Each of the three call paths caches its own instance.
-    if ((object)_MF_CIPTR_1 == null) { _MF_CIPTR_1 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+    if (_MF_CIPTR_1 == null) { _MF_CIPTR_1 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
     MFFH_1 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_1;
     // The 2-byte parameter is at offset 68 of the 216-byte block at 5320. The caller's value is
     // cast to a byte, so only its low 8 bits reach the handler.
@@ -55,7 +55,7 @@ public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
   private void callFileHandler2(Int32 _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
   {
     MicroFocus.COBOL.FileHandler.MFFH MFFH_2;
-    if ((object)_MF_CIPTR_2 == null) { _MF_CIPTR_2 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+    if (_MF_CIPTR_2 == null) { _MF_CIPTR_2 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
     MFFH_2 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_2;
     // This block follows the first one directly (5320 + 216 = 5536).
     _MF_WSBLOCK[5536 + 68 + 0] = 0xfa;
@@ -68,7 +68,7 @@ public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
   private void callFileHandler3(Int32 _MF_FHPARAM, ref _MF_LCTYPE_1 _MF_LCDATA)
   {
     MicroFocus.COBOL.FileHandler.MFFH MFFH_3;
-    if ((object)_MF_CIPTR_3 == null) { _MF_CIPTR_3 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+    if (_MF_CIPTR_3 == null) { _MF_CIPTR_3 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
     MFFH_3 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_3;
     // This is the third block (5536 + 216 = 5752). It ends at 5968, which leaves 64 bytes before
     // the end of the 6032-byte array.
@@ -90,7 +90,7 @@ public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
       {
         MicroFocus.COBOL.FileHandler.MFFH MFFH_4;
         // Cancel uses its own cached handler fields, not the ones held by the three call methods.
-        if ((object)_MF_CIPTR_4 == null) { _MF_CIPTR_4 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+        if (_MF_CIPTR_4 == null) { _MF_CIPTR_4 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
         MFFH_4 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_4;
         _MF_WSBLOCK[5320 + 68 + 0] = 0xfa;
         _MF_WSBLOCK[5320 + 68 + 1] = 128;
@@ -100,7 +100,7 @@ public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
       if (128 > _MF_WSBLOCK[5536 + 7])
       {
         MicroFocus.COBOL.FileHandler.MFFH MFFH_5;
-        if ((object)_MF_CIPTR_5 == null) { _MF_CIPTR_5 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+        if (_MF_CIPTR_5 == null) { _MF_CIPTR_5 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
         MFFH_5 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_5;
         _MF_WSBLOCK[5536 + 68 + 0] = 0xfa;
         _MF_WSBLOCK[5536 + 68 + 1] = 128;
@@ -110,7 +110,7 @@ public class WINMEDIABATSMIL : MicroFocus.COBOL.Program.IObjectControl
       if (128 > _MF_WSBLOCK[5752 + 7])
       {
         MicroFocus.COBOL.FileHandler.MFFH MFFH_6;
-        if ((object)_MF_CIPTR_6 == null) { _MF_CIPTR_6 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
+        if (_MF_CIPTR_6 == null) { _MF_CIPTR_6 = MicroFocus.COBOL.Program.Control.Load(typeof(MicroFocus.COBOL.FileHandler.MFFH).TypeHandle, this); }
         MFFH_6 = (MicroFocus.COBOL.FileHandler.MFFH)_MF_CIPTR_6;
         _MF_WSBLOCK[5752 + 68 + 0] = 0xfa;
         _MF_WSBLOCK[5752 + 68 + 1] = 128;
